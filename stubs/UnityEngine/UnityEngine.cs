@@ -62,13 +62,13 @@ namespace UnityEngine
     {
         private readonly List<Component> _components = new List<Component>();
 
-        public string name;
-
         public string tag = "Untagged";
 
+        /// <summary>
+        /// The name is not kept; nothing reads it.
+        /// </summary>
         public GameObject(string name)
         {
-            this.name = name;
             this.AddComponent<Transform>();
         }
 
