@@ -64,9 +64,6 @@ namespace UnityEngine
 
         public string tag = "Untagged";
 
-        /// <summary>
-        /// The name is not kept; nothing reads it.
-        /// </summary>
         public GameObject(string name)
         {
             this.AddComponent<Transform>();
